@@ -64,7 +64,7 @@ namespace LatDic {
                     if (n != c) {
                         int m = n - 'a';
                         Start[m] = nl;
-                        Length[m - 1] = l;
+                        Length[c - 'a'] = l;
                         l = 1;
                         nl++;
                         c = n;
@@ -74,7 +74,7 @@ namespace LatDic {
                 }
             }
             // The final run is never closed inside the loop, so its count is written here.
-            Length[25] = l;
+            Length[c - 'a'] = l;
         }
         /// <summary>
         /// Stems that are equal sit next to each other, so the scan stops at the first mismatch

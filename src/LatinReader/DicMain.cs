@@ -19,10 +19,10 @@ namespace LatinReader{
         private Inflection infl;
         private LorlevoDict.WDictionary wdic;
 
-        String[] vindexX = new String[]{"1 " + Res.Single, "2 " + Res.Single,
+        internal String[] vindexX = new String[]{"1 " + Res.Single, "2 " + Res.Single,
                 "3 " + Res.Single, "1 " + Res.Plural, "2 " + Res.Plural,
                 "3 " + Res.Plural};
-        String[] vindexY1 = new String[]{
+        internal String[] vindexY1 = new String[]{
             Res.PRES + " " + Res.ACTIVE + " " + Res.IND,
             Res.IMPF + " " + Res.ACTIVE + " " + Res.IND,
             Res.FUT + " " + Res.ACTIVE + " " + Res.IND,
@@ -44,9 +44,9 @@ namespace LatinReader{
             Res.FUT + " " + Res.PASSIVE + " " + Res.IMP
         };
 
-        String[] indextableY = new String[] {Res.NOM,Res.ACC,Res.GEN,
+        internal String[] indextableY = new String[] {Res.NOM,Res.ACC,Res.GEN,
                 Res.DAT,Res.ABL,Res.VOC,Res.LOC};
-        String[] indextableX = new String[] {"M " + Res.Single, "F " + Res.Single,  "N " + Res.Single,
+        internal String[] indextableX = new String[] {"M " + Res.Single, "F " + Res.Single,  "N " + Res.Single,
                 "M " + Res.Plural, "F " + Res.Plural, "N " + Res.Plural};
 
         public DicMain()
@@ -428,15 +428,18 @@ namespace LatinReader{
 
         /// <summary>
         /// Converts an active verb row to its passive row in vindexY1: present, imperfect and
-        /// future indicative (0-2) become 6-8, 8 becomes 12, 19 becomes 23, and imperative rows
+        /// future indicative (0-2) become 6-8, present and imperfect subjunctive (9-10) become
+        /// 13-14, the infinitive (row 19) becomes the passive infinitive (x 3), and imperative rows
         /// 15-16 become 17-18. Rows with no mapping return null and are dropped by the caller.
         /// </summary>
         private Miscs.Cordinate toPassive(Miscs.Cordinate cin)
         {
             if (cin.y >= 0 && cin.y <= 2)
                 return new Miscs.Cordinate(cin.x, cin.y + 6);
-            else if (cin.y == 8 || cin.y == 19)
+            else if (cin.y == 9 || cin.y == 10)
                 return new Miscs.Cordinate(cin.x, cin.y + 4);
+            else if (cin.y == 19)
+                return new Miscs.Cordinate(3, 19);
             else if (cin.y == 15 || cin.y == 16)
                 return new Miscs.Cordinate(cin.x, cin.y + 2);
             return null;

@@ -194,7 +194,7 @@ namespace LorlevoDict
                     {
                         var letNum = letter - 'a';
                         Start[letNum] = head;
-                        Length[letNum - 1] = line;
+                        Length[letterPrev - 'a'] = line;
                         line = 1;
                         head++;
                         letterPrev = letter;
@@ -206,8 +206,8 @@ namespace LorlevoDict
                     }
                 }
             }
-            // The last block's count is stored under 'z', since no later letter closes it.
-            Length[25] = line;
+            // The last block's count is stored under its own letter, since no later letter closes it.
+            Length[letterPrev - 'a'] = line;
             return true;
         }
     }
