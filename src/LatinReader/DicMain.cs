@@ -103,6 +103,7 @@ namespace LatinReader{
         {
             instring = instring.Trim();
             instring = parseString(instring);
+            if (instring == "??") return;
             List<Miscs.DicContent> answer = wdic.Translate(instring, false);
             List<Miscs.Findings2> infl = new List<Miscs.Findings2>();
             if (answer != null && answer.Count > 0)
@@ -140,6 +141,7 @@ namespace LatinReader{
             List<Miscs.DicContent> dicAnswer = new List<Miscs.DicContent>();
             List<Miscs.Findings2> inflAnswer = new List<Miscs.Findings2>();
             string instring = parseString(word.Trim());
+            if (instring == "??") return null;
 
             List<Miscs.DicContent> answer = wdic.Translate(instring, false);
             List<Miscs.Findings2> infl = new List<Miscs.Findings2>();

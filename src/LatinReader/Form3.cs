@@ -27,9 +27,7 @@ namespace LatinReader
             listBox1.Items.Clear();
             dataGridView1.Columns.Clear();
             answers = null;
-            // search2 throws on a word with no letters, so an empty box is not passed on.
-            if (textBox1.Text.Trim().Length > 0)
-                answers = dicMain.search2(textBox1.Text);
+            answers = dicMain.search2(textBox1.Text);
             if (answers == null)
             {
                 listBox1.Items.Add(Res.notfound);

@@ -63,6 +63,7 @@ namespace LatinReader.Tests
         [Theory]
         [InlineData("")]
         [InlineData("xyz")]
+        [InlineData("123")]
         public void EmptyBoxOrUnknownWordShowsNotFound(string word)
         {
             using (Form3 form = Search(word))
