@@ -26,7 +26,6 @@ namespace LatinReader
         {
             listBox1.Items.Clear();
             dataGridView1.Columns.Clear();
-            answers = null;
             answers = dicMain.search2(textBox1.Text);
             if (answers == null)
             {
