@@ -213,7 +213,7 @@ namespace LatDic
             }
             list2 = new List<string[]>();
             list2.Add(new string[] { "fīām", "fīās", "fiat", "fiamus", "fiatis", "fiant" });
-            list2.Add(new string[] { "firem", "fierēs", "fieret", "fierēmus", "fierētis", "fierent" });
+            list2.Add(new string[] { "fierem", "fierēs", "fieret", "fierēmus", "fierētis", "fierent" });
 
             for (int j = 0; j < 2; j++)
             {

@@ -32,9 +32,8 @@ namespace LatDic {
             Start[0] = 0;
 
             short a;
-            // Stops one line short of the end, so the empty piece after a trailing newline is
-            // never parsed.
-            for (int i = 0; i < (lines.Length - 1); i++) {
+            // The empty piece after a trailing newline has fewer than four fields and is skipped.
+            for (int i = 0; i < lines.Length; i++) {
                 string[] fields = lines[i].TrimEnd(new char[0]).Split('\t');
 
                 // Lines beginning with '/' and lines with fewer than four tab fields are skipped
@@ -103,9 +102,11 @@ namespace LatDic {
                 if (ismatch) {
                     for (i++; i < nlength; i++) {
                         s = Stems[i + nstart];
-                        if (s[0] < 'a') s = s.ToLower();
+                        if (!casesensitive && s[0] < 'a') s = s.ToLower();
                         if (instem != s) return arr;
                         arr.Add(new Miscs.STEMListData(Group[i + nstart], Keys[i + nstart], Info[i + nstart]));
+                        if (Group[i + nstart] == "V61" && Keys[i + nstart] == 2)
+                            arr.Add(new Miscs.STEMListData(Group[i + nstart], 3, Info[i + nstart]));
                     }
                     if (arr.Count > 0) return arr;
                 }

@@ -129,8 +129,8 @@ namespace LorlevoDict
             var head = 0;
             var line = 1;
             Start[0] = 0;
-            // The last split piece is never read, so text after the final newline is ignored.
-            for (var i = 0; i < linestemp.Length - 1; i++)
+            // The empty piece after a trailing newline is skipped as a blank line.
+            for (var i = 0; i < linestemp.Length; i++)
             {
                 string stmp = linestemp[i].Trim();
                 if (stmp.Length == 0 || stmp[0] == '/') continue;

@@ -68,6 +68,7 @@ namespace LatinReader.Tests
         {
             AssertCell(Entry("fit", "făcĭo"), 2, 6, "fit");
             AssertCell(Entry("fit", "fīo"), 1, 3, "factus");
+            AssertCell(Entry("fierem", "făcĭo"), 0, 14, "fierem");
         }
 
         [Theory]

@@ -39,6 +39,14 @@ namespace LatinReader.Tests
         }
 
         [Fact]
+        public void CaseSensitiveMatchSkipsTheNextStemInOtherCase()
+        {
+            StemList s = new StemList();
+            s.Initx("ros\tN11\t0\tX,F,\nRos\tN31\t0\tX,F,\n");
+            Assert.Single(s.getMatch("ros", true));
+        }
+
+        [Fact]
         public void RepeatedTableNameAppendsRows()
         {
             INFLCTS t = new INFLCTS();
