@@ -448,11 +448,11 @@ namespace LatinReader{
         }
 
         /// <summary>
-        /// Rows 0-12 and 15-16, plus present infinitive (x 0, y 19), count as active here.
+        /// Rows 0-5, 9-12 and 15-16, plus present infinitive (x 0, y 19), count as active here.
         /// </summary>
         private bool IsActive(Miscs.Cordinate cin)
         {
-            if (cin.y <= 8)
+            if (cin.y <= 5)
                 return true;
             else if (cin.y >= 9 && cin.y <= 12)
                 return true;
