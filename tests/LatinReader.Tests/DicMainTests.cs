@@ -77,12 +77,6 @@ namespace LatinReader.Tests
         [InlineData("volumus", "vŏlo", "( 1 Plural Praesens ACTIVE Indicativus )", 1, 0, "vīs")]
         [InlineData("malo", "mālo", "( 1 Single Praesens ACTIVE Indicativus )", 1, 0, "māvis")]
         [InlineData("nolle", "nōlo", "Infinitivus", 1, 0, "nōn vis")]
-        public void IrregularVerbs(string word, string headword, string attr, int column, int row, string cell)
-        {
-            AssertCell(AssertLine(word, headword, attr), column, row, cell);
-        }
-
-        [Theory]
         [InlineData("rosam", "rosa", "(Single Accusativus)", 1, 2, "rosārum")]
         [InlineData("Romae", "Rōma", "(Plural Nominativus), (Single Genetivus), (Single Dativus), (Plural Vocativus), (Single Locativus)", 1, 0, "")]
         [InlineData("domini", "dominus", "(Plural Nominativus), (Single Genetivus), (Plural Vocativus), (Single Locativus)", 0, 4, "dominō")]
@@ -90,7 +84,7 @@ namespace LatinReader.Tests
         [InlineData("bovem", "bōs", "(Single Accusativus)", 1, 2, "boum")]
         [InlineData("vim", "vīs", "(Single Accusativus)", 1, 0, "vīrēs")]
         [InlineData("ossa", "os", "(Plural Nominativus), (Plural Accusativus), (Plural Vocativus)", 1, 2, "ossium")]
-        public void Nouns(string word, string headword, string attr, int column, int row, string cell)
+        public void IrregularVerbsAndNouns(string word, string headword, string attr, int column, int row, string cell)
         {
             AssertCell(AssertLine(word, headword, attr), column, row, cell);
         }
