@@ -61,7 +61,6 @@ namespace LatDic
             int swordlen = word.Length;
             string sword;
             string ending = null;
-            sword = word;
             List<Miscs.STEMListData> ScanList = null;
             List<Miscs.Findings2> retlist = new List<Miscs.Findings2>();
             // Tries every split from the whole word as stem down to an empty stem. The last pass
@@ -91,7 +90,7 @@ namespace LatDic
                 {
                     foreach (var entry in ScanList)
                     {
-                        // Step 2. Match them with tables from inflect data.
+                        // Match them with tables from inflect data.
                         var f = this.endinglist.FindMatch3(entry, ending, sword);
 
 
@@ -99,19 +98,19 @@ namespace LatDic
                         {
                             f.group = entry.Group;
                             string basicStem = null;
-                            bool basicStemisStub = false;
+                            bool passiveOnly = false;
 
-                            string[] tttt = entry.Additional.Split(new char[] { ',' });
+                            string[] additional = entry.Additional.Split(new char[] { ',' });
                             // Additional needs at least three comma fields or this throws; an
                             // empty or "zzz" third field means the found stem is also the base
                             // stem.
-                            if (tttt[2].Length == 0 || tttt[2] == "zzz")
+                            if (additional[2].Length == 0 || additional[2] == "zzz")
                             {
                                 basicStem = sword;
                             }
                             else
                             {
-                                basicStem = tttt[2];
+                                basicStem = additional[2];
                             }
                             // Generate Notes and basicStem. Each part of speech has different type of notes.
                             f.note = null;
@@ -133,69 +132,67 @@ namespace LatDic
                             {
                                 if (entry.Key == 0 || entry.Key == 1)
                                 {
-                                    f.note = tttt[1];
+                                    f.note = additional[1];
                                     f.attrNum = "1"; //Cardinal
                                 }
                                 else if (entry.Key == 2)
                                 {
-                                    f.note = ORDINAL + " " + tttt[1];
+                                    f.note = ORDINAL + " " + additional[1];
                                     f.attrNum = "2";
                                     f.Parts = "NUM00 X," + basicStem + "," + basicStem + ",,";
                                 }
                                 else if (entry.Key == 3)
                                 {
-                                    f.note = DISTRIBUTIVE + " " + tttt[1]; ;
+                                    f.note = DISTRIBUTIVE + " " + additional[1];
                                     f.attrNum = "3";
                                     f.Parts = "NUM00 X," + basicStem + "," + basicStem + "," + basicStem + ",";
                                 }
                                 else
                                 {
-                                    f.note = NUMERALADV + " " + tttt[1];
+                                    f.note = NUMERALADV + " " + additional[1];
                                     f.attrNum = "4";
                                 }
                             }
                             else if (entry.Group.StartsWith("PRON"))
                             {
-                                f.note = f.note + " " + tttt[0];
+                                f.note = f.note + " " + additional[0];
                             }
                             if (entry.Group[0] == 'V') // verb specific informations
                             {
-                                if (tttt[0] == "DEP")
+                                if (additional[0] == "DEP")
                                 {
                                     f.basicForm = basicStem + this.endingDEP(entry.Group);
                                     f.Parts += " Deponent";
                                     // For deponent finite forms only passive cells are kept, since
                                     // deponents have no active forms; participle results skip this
                                     // filter.
-                                    if (!f.attrNum.StartsWith("PPL")) basicStemisStub = true;
+                                    if (!f.attrNum.StartsWith("PPL")) passiveOnly = true;
 
 
                                 }
-                                else if (tttt[0] == "IMPERS")
+                                else if (additional[0] == "IMPERS")
                                 {
                                     f.basicForm = basicStem + this.endingIMPERS(entry.Group);
                                     f.Parts += " Impersonal";
                                 }
-                                else if (tttt[0] == "PERFDEF")
+                                else if (additional[0] == "PERFDEF")
                                 {
                                     f.basicForm = basicStem + "i";
                                     f.Parts += " Perfect Defective";
                                 }
                             }
-                            if (basicStemisStub)
+                            if (passiveOnly)
                             {
-                                List<Miscs.Cordinate> temp1 = new List<Miscs.Cordinate>();
+                                List<Miscs.Cordinate> passive = new List<Miscs.Cordinate>();
 
-                                for (int aofsk = 0; aofsk < f.Attributes.Count; aofsk++)
+                                for (int i = 0; i < f.Attributes.Count; i++)
                                 {
-                                    int yy = f.Attributes[aofsk].y;
-                                    int xx = f.Attributes[aofsk].x;
-                                    if (this.IsPassive(xx, yy))
+                                    if (this.IsPassive(f.Attributes[i].x, f.Attributes[i].y))
                                     {
-                                        temp1.Add(f.Attributes[aofsk]);
+                                        passive.Add(f.Attributes[i]);
                                     }
                                 }
-                                f.Attributes = temp1;
+                                f.Attributes = passive;
                             }
 
                             // Different basic form for enclitic
@@ -371,27 +368,27 @@ namespace LatDic
         private string getPartsName(string part)
         {
 
-            char tt = part[0];
-            if (tt == 'V')
+            char first = part[0];
+            if (first == 'V')
             {
                 return "V";
             }
-            else if (tt == 'N')
+            else if (first == 'N')
             {
                 if (part[1] == 'U') { return "NUM"; }
                 else { return "N"; }
             }
-            else if (tt == 'A')
+            else if (first == 'A')
             {
                 if (part.Substring(0, 3).Equals("ADJ")) { return "ADJ"; }
                 else { return "ADV"; }
             }
-            else if (tt == 'P')
+            else if (first == 'P')
             {
                 if (part.Substring(0, 4).Equals("PRON")) { return "PRON"; }
                 else { return "PREP"; }
             }
-            else if (tt == 'C')
+            else if (first == 'C')
             {
                 return "CONJ";
             }
