@@ -323,16 +323,16 @@ namespace LatDic
                 {
                     // A repeated '#name' header reopens the existing table and appends further
                     // rows to it instead of making a second table.
-                    string tno = line.Substring(1, line.Length - 1);
-                    if (!tablemapping.ContainsKey(tno))
+                    string tname = line.Substring(1, line.Length - 1);
+                    if (!tablemapping.ContainsKey(tname))
                     {
                         tablemaster.Add(new List<string>());
-                        tablemapping.Add(tno, count);
+                        tablemapping.Add(tname, count);
                         index = count++;
                     }
                     else
                     {
-                        index = tablemapping[tno];
+                        index = tablemapping[tname];
                     }
                 }
                 else if (line[0] == '/')
@@ -458,8 +458,8 @@ namespace LatDic
         {
             // The conjugation type is the text before the first comma; the word after a space
             // (DEP, SEMIDEP, PERFDEF) chooses the special handling below.
-            var ppp = dc.PARTS.Split(new char[] { ',' });
-            var decSplit = ppp[0].Split(new char[] { ' ' });
+            var fields = dc.PARTS.Split(new char[] { ',' });
+            var decSplit = fields[0].Split(new char[] { ' ' });
             var decl = "";
             if (decSplit.Length > 1)
                 decl = decSplit[1];
@@ -517,21 +517,21 @@ namespace LatDic
             string tname = "";
             if (attr_number == "0" || attr_number == "5")
             {
-                var gst = exdc.dic.PARTS.Split(new char[] { ' ' })[0]; // parts[0];
+                var group = exdc.dic.PARTS.Split(new char[] { ' ' })[0];
                 // Converts the conjugation digit after 'V' to an int; for example "V32" gives 3
                 // and therefore the table "VPAR30".
-                int t_int = gst[1] - 0x30;
-                if (t_int <= 3)
+                int conjugation = group[1] - '0';
+                if (conjugation <= 3)
                 {
-                    tname = "VPAR" + gst[1] + "0";
+                    tname = "VPAR" + group[1] + "0";
                 }
-                else if (t_int == 7)
+                else if (conjugation == 7)
                 {
                     tname = "VPAR62";
                 }
                 else
                 {
-                    tname = "VPAR" + gst.Substring(1, 2);
+                    tname = "VPAR" + group.Substring(1, 2);
                 }
 
             }
@@ -539,9 +539,9 @@ namespace LatDic
             {
                 tname = "VPAR00";
             }
-            var parts22 = setupKeys(exdc.dic);
+            var parts2 = setupKeys(exdc.dic);
             var offset = (attr_number == "5" || attr_number == "4") ? 6 : 0;
-            string[][] table = this.ppltableCreation(tname, parts22, offset);
+            string[][] table = this.ppltableCreation(tname, parts2, offset);
             return table;
         }
 
@@ -600,7 +600,7 @@ namespace LatDic
         private string[] setupKeys(Miscs.DicContent dc)
         {
             string[] parts = dc.PARTS.Split(new char[] { ' ' });
-            string tempT = parts[0];
+            string group = parts[0];
             string[] parts2 = parts[1].Split(new char[] { ',' });
             if (parts2.Length < 5)
             {
@@ -630,21 +630,21 @@ namespace LatDic
                         chars2[j] = chars[j];
                     }
                 }
-                if (tempT == "V11" && i >= 3)
+                if (group == "V11" && i >= 3)
                 {
                     // V11 stems 3 and 4 get their second-to-last vowel lengthened; a stem shorter
                     // than two characters would throw.
                     char temp = chars2[chars2.Length - 2];
                     chars2[chars2.Length - 2] = macron(temp);
                 }
-                else if ((tempT == "V61" || tempT == "V34") && (i == 3 || i == 2))
+                else if ((group == "V61" || group == "V34") && (i == 3 || i == 2))
                 {
                     // For V61 and V34, stem 2 gets its last character lengthened and stem 3 its
                     // second-to-last (offset i-1).
                     char temp = chars2[chars2.Length - (i - 1)];
                     chars2[chars2.Length - (i - 1)] = macron(temp);
                 }
-                else if (tempT == "N31" && i == 2)
+                else if (group == "N31" && i == 2)
                 {
                     char temp = chars2[chars2.Length - 2];
                     chars2[chars2.Length - 2] = macronmini(temp);
@@ -694,16 +694,16 @@ namespace LatDic
                         {
                             // The key is only the first character minus '0', so a key with two
                             // digits would be read incorrectly.
-                            int kk = getInt(parts1[0]);
-                            if (kk == 0)
+                            int key = getInt(parts1[0]);
+                            if (key == 0)
                             {
                                 ret[j][i] = parts1[1] + enclitic;
                             }
                             else
                             {
-                                if (keys[kk] != "zzz")
+                                if (keys[key] != "zzz")
                                 {
-                                    ret[j][i] = keys[kk] + parts1[1] + enclitic;
+                                    ret[j][i] = keys[key] + parts1[1] + enclitic;
                                 }
                             }
                         }
@@ -719,7 +719,7 @@ namespace LatDic
 
         private int getInt(string num)
         {
-            return num[0] - 0x30;
+            return num[0] - '0';
         }
 
         /// <summary>
@@ -780,23 +780,23 @@ namespace LatDic
         /// </summary>
         public Miscs.Findings2 FindMatch3(Miscs.STEMListData sld, string endingword, string sword)
         {
-            // Step 3. Split the additional section from STEM file.
+            // Split the additional section from STEM file.
             string[] additional = sld.Additional.Split(new char[] { ',' });
             string group = sld.Group;
 
             string bname = "";
             string enclitic = "";
-            // Step 4. Parse additional section.
+            // Parse additional section.
             // create a table name for the group
             if ((sld.Group[0] == 'N') && (sld.Group[1] != 'U'))
             {
                 // The gender letter is the second field of Additional; if it is missing the stem
                 // cannot be matched.
                 if (additional.Length < 2) return null;
-                var tlast = additional[1];
+                var gender = additional[1];
                 // For some reason, X should be C in this case. 
-                if (additional[1] == "M" || additional[1] == "F" || additional[1] == "X") tlast = "C";
-                group = group + " " + tlast;
+                if (additional[1] == "M" || additional[1] == "F" || additional[1] == "X") gender = "C";
+                group = group + " " + gender;
                 var f = tmatch(sld, group, endingword, sword, bname, enclitic);
                 return f;
 
@@ -931,13 +931,13 @@ namespace LatDic
             {
                 var table = tablemaster[tablemapping[tname]];
                 bool tIsZeroEnding = false;
-                string grammaticalCase;
+                string formToMatch;
                 // Deponent, semi-deponent is only available to base tempalte.
 
                 if (bname.Length > 0)
                 {
-                    var table3 = tablemaster[tablemapping[bname]];
-                    f.basicForm = this.getBasicform(table3, sld, sword, out tIsZeroEnding) + enclitic;
+                    var basetable = tablemaster[tablemapping[bname]];
+                    f.basicForm = this.getBasicform(basetable, sld, sword, out tIsZeroEnding) + enclitic;
                 }
                 else
                 {
@@ -957,12 +957,12 @@ namespace LatDic
                 {
                     tIsZeroEnding = false;
                 }
-                grammaticalCase = endingword;
+                formToMatch = endingword;
                 // When the base cell has key 0, the whole word is compared, because such tables
                 // list complete forms.
                 if (tIsZeroEnding)
                 {
-                    grammaticalCase = sword + endingword;
+                    formToMatch = sword + endingword;
                 }
 
                 var tsize = table.Count;
@@ -985,7 +985,7 @@ namespace LatDic
                                 var list = stripMacron(d[1]).Split(new char[] { ',' });
                                 foreach (var s in list)
                                 {
-                                    if (grammaticalCase.Equals(s))
+                                    if (formToMatch.Equals(s))
                                     {
                                         //adjusting the coordinates.
                                         f.Attributes.Add(new Miscs.Cordinate(j, i));
