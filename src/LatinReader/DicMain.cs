@@ -105,7 +105,6 @@ namespace LatinReader{
             instring = parseString(instring);
             if (instring == "??") return;
             List<Miscs.DicContent> answer = wdic.Translate(instring, false);
-            List<Miscs.Findings2> infl = new List<Miscs.Findings2>();
             if (answer != null && answer.Count > 0)
             {
                 foreach (Miscs.DicContent d in answer)
@@ -121,10 +120,10 @@ namespace LatinReader{
                     }
                 }
             }
-            infl = this.infl.getInflections(instring);
-            if (infl.Count > 0)
+            List<Miscs.Findings2> found = this.infl.getInflections(instring);
+            if (found.Count > 0)
             {
-                faciofioCheck(infl, inflAnswer);
+                faciofioCheck(found, inflAnswer);
             }
         }
         #region public List<Miscs.DicContent> translate(string instring)
@@ -144,7 +143,6 @@ namespace LatinReader{
             if (instring == "??") return null;
 
             List<Miscs.DicContent> answer = wdic.Translate(instring, false);
-            List<Miscs.Findings2> infl = new List<Miscs.Findings2>();
             if (answer != null)
             {
                 foreach (Miscs.DicContent d in answer)
@@ -160,10 +158,10 @@ namespace LatinReader{
                     }
                 }
             }
-            infl = this.infl.getInflections(instring);
-            if (infl.Count > 0)
+            List<Miscs.Findings2> found = this.infl.getInflections(instring);
+            if (found.Count > 0)
             {
-                faciofioCheck(infl, inflAnswer);
+                faciofioCheck(found, inflAnswer);
             }
 
             if (dicAnswer.Count == 0 && inflAnswer.Count == 0) return null;
@@ -191,8 +189,8 @@ namespace LatinReader{
                     exAnswer.Add(ex2);
                     continue;
                 }
-                List<Miscs.DicContent> temp1 = wdic.Translate(f2.basicForm, true);
-                if (temp1 == null)
+                List<Miscs.DicContent> entries = wdic.Translate(f2.basicForm, true);
+                if (entries == null)
                 {
                     Miscs.ExdicContent exe1 = new Miscs.ExdicContent(new Miscs.DicContent { WORD = f2.basicForm, MEANINGS = "No such word", NOTES = "ERROR" });
                     exe1.attr = " ";
@@ -200,7 +198,7 @@ namespace LatinReader{
                     continue;
                 }
 
-                foreach (Miscs.DicContent d in temp1)
+                foreach (Miscs.DicContent d in entries)
                 {
                     string[] s = d.PARTS.Split(' ');
                     if (checkifsame(s[0], f2.group))
@@ -217,7 +215,6 @@ namespace LatinReader{
                         {
                             ex.dic.NOTES = ex.dic.NOTES+" "+f2.note;
                         }
-                        ex.attrNum = f2.attrNum;
                         ex.attr = allAttr2string(f2.Attributes, ex);
                         exAnswer.Add(ex);
                     }
@@ -563,9 +560,7 @@ namespace LatinReader{
                 else if (part[i] <= '9' && part[i] >= '0')
                     s2.Append(part[i]);
             }
-            int temp;
-            Int32.TryParse(s2.ToString(), out temp);
-            catnum = temp;
+            Int32.TryParse(s2.ToString(), out catnum);
             return s1.ToString();
         }
 
