@@ -31,10 +31,10 @@ namespace LatDic {
             int nl = 0;
             Start[0] = 0;
 
-            short a;
+            short key;
             // The empty piece after a trailing newline has fewer than four fields and is skipped.
             for (int i = 0; i < lines.Length; i++) {
-                string[] fields = lines[i].TrimEnd(new char[0]).Split('\t');
+                string[] fields = lines[i].TrimEnd().Split('\t');
 
                 // Lines beginning with '/' and lines with fewer than four tab fields are skipped
                 // and do not count toward any letter.
@@ -44,14 +44,14 @@ namespace LatDic {
                     // PREP and ADV rows hold the key in the fourth column and the info in the
                     // third; every other group has them the other way round.
                     if (fields[1] == "PREP" || fields[1] == "ADV") {
-                        if (!Int16.TryParse(fields[3], out a))
+                        if (!Int16.TryParse(fields[3], out key))
                             throw new ArgumentException();
-                        Keys.Add(a);
+                        Keys.Add(key);
                         Info.Add(fields[2]);
                     } else {
-                        if (!Int16.TryParse(fields[2], out a))
+                        if (!Int16.TryParse(fields[2], out key))
                             throw new ArgumentException();
-                        Keys.Add(a);
+                        Keys.Add(key);
                         Info.Add(fields[3]);
                     }
                     // Entries are indexed by first letter with capitals folded to lower case, so

@@ -16,7 +16,7 @@ namespace LorlevoDict
         private List<string> Parts;
         private int[] Start;
         private int[] Length;
-        bool IsCaseSesible;
+        bool IsCaseSensitive;
 
         private Stream assetstream;
 
@@ -124,67 +124,67 @@ namespace LorlevoDict
             Start = new int[26];
             Length = new int[26];
 
-            var linestemp = content.Split('\n');
+            var lines = content.Split('\n');
             char letterPrev = 'a';//初期化 
             var head = 0;
-            var line = 1;
+            var count = 1;
             Start[0] = 0;
             // The empty piece after a trailing newline is skipped as a blank line.
-            for (var i = 0; i < linestemp.Length; i++)
+            for (var i = 0; i < lines.Length; i++)
             {
-                string stmp = linestemp[i].Trim();
-                if (stmp.Length == 0 || stmp[0] == '/') continue;
+                string line = lines[i].Trim();
+                if (line.Length == 0 || line[0] == '/') continue;
 
-                string[] tmp = stmp.Split(new char[] { '#' });
-                if (tmp.Length != 6)
+                string[] fields = line.Split(new char[] { '#' });
+                if (fields.Length != 6)
                 {
                     PrimaryWords = null;
                     return false;
                 }
 
                 // Only lines whose first field is empty become entries.
-                if (tmp[0] != "") continue;
-                var pwTmp = tmp[5];
-                if (pwTmp.Length > 0)
+                if (fields[0] != "") continue;
+                var macronField = fields[5];
+                if (macronField.Length > 0)
                 {
-                    string[] pmTmp = pwTmp.Split(' ');
-                    PwordMacron.Add(pmTmp[0]);
+                    string[] macronWords = macronField.Split(' ');
+                    PwordMacron.Add(macronWords[0]);
                 }
                 else
                 {
                     PwordMacron.Add("");
                 }
 
-                PrimaryWords.Add(tmp[1]);
-                Notes.Add(tmp[2]);
-                Meanings.Add(tmp[3]);
-                Parts.Add(tmp[4]);
+                PrimaryWords.Add(fields[1]);
+                Notes.Add(fields[2]);
+                Meanings.Add(fields[3]);
+                Parts.Add(fields[4]);
 
-                var w = (tmp[2].Split(' '));
+                var noteWords = fields[2].Split(' ');
 
                 // A four-word note with "ADV" third adds two extra entries, comparative and
                 // superlative, whose meaning is the base word.
-                if ((w.Length == 4) && (w[2] == "ADV"))
+                if ((noteWords.Length == 4) && (noteWords[2] == "ADV"))
                 {
-                    PrimaryWords.Add((w[0].Trim(',')));
+                    PrimaryWords.Add(noteWords[0].Trim(','));
                     PwordMacron.Add("");
                     Notes.Add(" ADV COMP");
-                    Meanings.Add(tmp[1]);
+                    Meanings.Add(fields[1]);
                     Parts.Add("3");//$SUPP Adverbに略称でのアクセスを禁止しているので適当な符号を付与しておく
 
-                    PrimaryWords.Add((w[1].Trim(',')));
+                    PrimaryWords.Add(noteWords[1].Trim(','));
                     PwordMacron.Add("");
                     Notes.Add(" ADV SUPER");
-                    Meanings.Add(tmp[1]);
+                    Meanings.Add(fields[1]);
                     Parts.Add("3");
                     // The base entry and its two added forms all count toward the current letter
                     // block without opening a new one.
                     head += 3;
-                    line += 3;
+                    count += 3;
                 }
                 else
                 {
-                    char letter = tmp[1][0];
+                    char letter = fields[1][0];
                     if (letter < 'a') letter = (char)(letter + ('a' - 'A'));
 
                     // Assumes entries are grouped by first letter in ascending order; a new letter
@@ -194,20 +194,20 @@ namespace LorlevoDict
                     {
                         var letNum = letter - 'a';
                         Start[letNum] = head;
-                        Length[letterPrev - 'a'] = line;
-                        line = 1;
+                        Length[letterPrev - 'a'] = count;
+                        count = 1;
                         head++;
                         letterPrev = letter;
                     }
                     else
                     {
                         head++;
-                        line++;
+                        count++;
                     }
                 }
             }
             // The last block's count is stored under its own letter, since no later letter closes it.
-            Length[letterPrev - 'a'] = line;
+            Length[letterPrev - 'a'] = count;
             return true;
         }
     }
